@@ -201,13 +201,13 @@ public class BsicFlowScriptHandler : MonoBehaviour
             QualityOPtions.sprite = Resources.Load<Sprite>("medium");
             QualitySettings.SetQualityLevel(2);
         }
-        if (QualityCounter == 2)
+        if (QualityCounter == 3)
         {
             PlayerPrefs.SetInt("Quality", 3);
             QualityOPtions.sprite = Resources.Load<Sprite>("low");
             QualitySettings.SetQualityLevel(1);
         }
-        if (QualityCounter == 3)
+        if (QualityCounter == 2)
         {
             PlayerPrefs.SetInt("Quality", 1);
             QualityOPtions.sprite = Resources.Load<Sprite>("high");
