@@ -231,7 +231,7 @@ public class BsicFlowScriptHandler : MonoBehaviour
         {
             PlayerPrefs.SetInt("Quality", 3);
             QualityOPtions.sprite = Resources.Load<Sprite>("low");
-            QualitySettings.SetQualityLevel(2);
+            QualitySettings.SetQualityLevel(1);
         }
         else if (QualityCounter == 2)
         {
@@ -244,7 +244,7 @@ public class BsicFlowScriptHandler : MonoBehaviour
         {
             PlayerPrefs.SetInt("Quality", 1);
             QualityOPtions.sprite = Resources.Load<Sprite>("high");
-            QualitySettings.SetQualityLevel(2);
+            QualitySettings.SetQualityLevel(3);
         }
 
         if (QualityCounter == 3)
@@ -376,7 +376,7 @@ public class BsicFlowScriptHandler : MonoBehaviour
             if (PlayerPrefs.GetInt("Quality", 1) == 1)
             {
                 QualityOPtions.sprite = Resources.Load<Sprite>("high");
-                QualitySettings.SetQualityLevel(2);
+                QualitySettings.SetQualityLevel(3);
             }
             if (PlayerPrefs.GetInt("Quality", 1) == 2)
             {
@@ -386,7 +386,7 @@ public class BsicFlowScriptHandler : MonoBehaviour
             if (PlayerPrefs.GetInt("Quality", 1) == 3)
             {
                 QualityOPtions.sprite = Resources.Load<Sprite>("low");
-                QualitySettings.SetQualityLevel(2);
+                QualitySettings.SetQualityLevel(1);
             }
         }
         {

@@ -20,7 +20,7 @@ public class MainMenuTests : Play
         string printed = Begin("MainMenu");
         Assert.True(MusicPlays);
         Assert.Equal(new[] { "steeringOption", "kph", "high", "on" }, Options());
-        Assert.Equal(2, QualitySettings.GetQualityLevel());
+        Assert.Equal(3, QualitySettings.GetQualityLevel());
         Assert.False(Shown("Settingmeu"));
         Assert.Contains("banner ad", printed);
         Do("Menu settingButtonClicked");
@@ -38,6 +38,7 @@ public class MainMenuTests : Play
         PlayerPrefs.SetInt("Music", 2);
         Begin("MainMenu");
         Assert.Equal(new[] { "buttonoption", "mph", "low", "off" }, Options());
+        Assert.Equal(1, QualitySettings.GetQualityLevel());
         Assert.False(MusicPlays);
         PlayerPrefs.SetInt("Controllers", 0);
         PlayerPrefs.SetInt("Quality", 2);
@@ -72,7 +73,7 @@ public class MainMenuTests : Play
         Begin("MainMenu");
         Assert.Equal(new[] { "2 medium 2", "3 low 1", "1 high 3", "2 medium 2" }, Presses("Menu rightButtonQualityOPtion", 4, read));
         Begin("MainMenu");
-        Assert.Equal(new[] { "3 low 2", "2 medium 2", "1 high 2", "3 low 2" }, Presses("Menu leftButtonQualityOPtion", 4, read));
+        Assert.Equal(new[] { "3 low 1", "2 medium 2", "1 high 3", "3 low 1" }, Presses("Menu leftButtonQualityOPtion", 4, read));
     }
 
     [Fact]
