@@ -36,7 +36,11 @@ public class GameCompletehanlder : MonoBehaviour {
     }
     public void restart()
     {
-        
+        // Completing level 30 stores 31, which has no prefab; restart plays level 30 again.
+        if (PlayerPrefs.GetInt("CurrentLevel") == 31)
+        {
+            PlayerPrefs.SetInt("CurrentLevel", 30);
+        }
         Application.LoadLevel(Application.loadedLevel);
         // Time.timeScale is global and survives the scene load, so setting it after the load call
         // still applies.

@@ -99,7 +99,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void ProgressStopsAt31AndNextThenPicksALevelBelow30()
+    public void ProgressStopsAt31AndNextThenPicksALevelBelow30AndRestartPlays30Again()
     {
         PlayerPrefs.SetInt("CurrentLevel", 30);
         Begin("Level1");
@@ -110,6 +110,10 @@ public class LevelTests : Play
         Assert.Equal(31, Pref("CurrentLevel"));
         Do("GameComplete Next");
         Assert.InRange(Pref("CurrentLevel"), 1, 29);
+        PlayerPrefs.SetInt("CurrentLevel", 30);
+        Begin("Level1");
+        Do("hit Goal");
+        Assert.Contains("Level 30(Clone) shown", Do("GameComplete restart"));
     }
 
     [Fact]
