@@ -49,12 +49,12 @@ public class BsicFlowScriptHandler : MonoBehaviour
     void Start()
     {
         statusgame = true;
-        // Counters always start at 1 whatever is stored; enableControls only restores the sprites
-        // from the stored values.
+        // Units, quality and music counters start at the stored choice, so the first press moves
+        // on from it (quality: high 1, low 2, medium 3); enableControls restores the sprites.
         SteerCounter = 1;
-        MetricsCounter = 1;
-        QualityCounter = 1;
-        SoundCounter = 1;
+        MetricsCounter = PlayerPrefs.GetInt("Metrics", 1);
+        QualityCounter = PlayerPrefs.GetInt("Quality", 1) == 1 ? 1 : 5 - PlayerPrefs.GetInt("Quality", 1);
+        SoundCounter = PlayerPrefs.GetInt("Music", 1);
         enableControls();
         settingMenu.SetActive(false);
         RiseSdk.Instance.ShowBanner(4);

@@ -63,7 +63,7 @@ public class MainMenuTests : Play
         Begin("MainMenu");
         Assert.Equal(new[] { "2 mph", "1 kph", "2 mph" }, Presses("Menu rightButtonMetricsOPtion", 3, read));
         Begin("MainMenu");
-        Assert.Equal(new[] { "2 mph", "1 kph", "2 mph" }, Presses("Menu leftButtonMetricsOPtion", 3, read));
+        Assert.Equal(new[] { "1 kph", "2 mph", "1 kph" }, Presses("Menu leftButtonMetricsOPtion", 3, read));
     }
 
     [Fact]
@@ -73,7 +73,7 @@ public class MainMenuTests : Play
         Begin("MainMenu");
         Assert.Equal(new[] { "2 medium 2", "3 low 1", "1 high 3", "2 medium 2" }, Presses("Menu rightButtonQualityOPtion", 4, read));
         Begin("MainMenu");
-        Assert.Equal(new[] { "3 low 1", "2 medium 2", "1 high 3", "3 low 1" }, Presses("Menu leftButtonQualityOPtion", 4, read));
+        Assert.Equal(new[] { "1 high 3", "3 low 1", "2 medium 2", "1 high 3" }, Presses("Menu leftButtonQualityOPtion", 4, read));
     }
 
     [Fact]
