@@ -463,8 +463,7 @@ public class BsicFlowScriptHandler : MonoBehaviour
     /// </summary>
     public void SelectButtonClicked()
     {
-        int x = PlayerPrefs.GetInt("Bus" + busprice + "Status");
-        if (x == 1 || busprice == 1)
+        if (PlayerPrefs.GetInt("Bus" + busprice + "Status") == 1 || busprice == 1)
         {
             PlayerPrefs.SetInt("SelectedBus", busprice);
             levelMenu.SetActive(true);

@@ -22,8 +22,7 @@ public class BusSelectionHandler : MonoBehaviour {
     void Start()
     {
         counter = 1;
-        int temp = PlayerPrefs.GetInt("Music", 1);
-        if (temp != 2)
+        if (PlayerPrefs.GetInt("Music", 1) != 2)
         {
             GameObject.Find("BgMusic").GetComponent<AudioSource>().Play();
         }
@@ -127,9 +126,8 @@ public class BusSelectionHandler : MonoBehaviour {
     }
     public void SelectButtonClicked()
     {
-        int x = PlayerPrefs.GetInt("Bus" + counter + "Status");
         // Bus 1 passes even when its status key was never written.
-        if (x == 1 || counter == 1)
+        if (PlayerPrefs.GetInt("Bus" + counter + "Status") == 1 || counter == 1)
         {
             PlayerPrefs.SetInt("SelectedBus", counter);
             print("Bus" + counter + "Selected");

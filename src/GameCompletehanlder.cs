@@ -24,13 +24,11 @@ public class GameCompletehanlder : MonoBehaviour {
     public void Next()
     {
         Time.timeScale = 1;
-        int c = PlayerPrefs.GetInt("CurrentLevel");
         // Completing level 30 stores 31. This maps it to a random level, 1 to 29, since the int
         // upper bound is exclusive.
-        if(c==31)
+        if (PlayerPrefs.GetInt("CurrentLevel") == 31)
         {
-            int x= Random.Range(1, 30);
-            PlayerPrefs.SetInt("CurrentLevel", x);
+            PlayerPrefs.SetInt("CurrentLevel", Random.Range(1, 30));
         }
         Application.LoadLevel("Level1");
     }

@@ -30,8 +30,7 @@ public class GameplayScript : MonoBehaviour {
         isGameStarted = false;
         isGameComplete = false;
         HideGameButtons();
-        int temp = PlayerPrefs.GetInt("Music", 1);
-        if (temp != 2)
+        if (PlayerPrefs.GetInt("Music", 1) != 2)
         {
             GameObject.Find("BgMusic").GetComponent<AudioSource>().Play();
         }
@@ -105,18 +104,18 @@ public class GameplayScript : MonoBehaviour {
     /// </summary>
     public void ShowGameComplete()
     {
-        int temp = PlayerPrefs.GetInt("CurrentLevel", 1);
-        if (temp== 3)
+        int currentLevel = PlayerPrefs.GetInt("CurrentLevel", 1);
+        if (currentLevel == 3)
         {
             RateDialogue.SetActive(true);
         }
-        if(temp<=30)
+        if (currentLevel <= 30)
         {
-            temp++;
+            currentLevel++;
         }
-        PlayerPrefs.SetInt("CurrentLevel", temp);
-        print(temp);
-        PlayerPrefs.SetInt("total" + (temp) + "Levels", 1);
+        PlayerPrefs.SetInt("CurrentLevel", currentLevel);
+        print(currentLevel);
+        PlayerPrefs.SetInt("total" + currentLevel + "Levels", 1);
 
 
         isGameComplete = true;
@@ -128,8 +127,7 @@ public class GameplayScript : MonoBehaviour {
     public void restartButtonClicked()
     {
         // Restart happens only when a reward ad is available; otherwise the press does nothing.
-        bool isShow=RiseSdk.Instance.HasRewardAd();
-        if(isShow)
+        if (RiseSdk.Instance.HasRewardAd())
         {
             RiseSdk.Instance.ShowRewardAd(1);
             Application.LoadLevel(Application.loadedLevel);
