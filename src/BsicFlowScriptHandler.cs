@@ -28,7 +28,7 @@ public class BsicFlowScriptHandler : MonoBehaviour
     public GameObject nextButton;
     public int[] busPrices;
     public GameObject[] vehicles;
-    int busprice;
+    int shownBus;
     public GameObject busSelectionMenu;
     public GameObject levelMenu;
     public GameObject exitMenu;
@@ -455,17 +455,16 @@ public class BsicFlowScriptHandler : MonoBehaviour
             vehicle.SetActive(false);
         }
         vehicles[busNo - 1].SetActive(true);
-        // Holds the bus number, not a price, for SelectButtonClicked.
-        busprice = busNo;
+        shownBus = busNo;
     }
     /// <summary>
-    /// Before any busStatus call busprice is 0, so "Bus0Status" reads 0 and nothing is selected.
+    /// Before any busStatus call shownBus is 0, so "Bus0Status" reads 0 and nothing is selected.
     /// </summary>
     public void SelectButtonClicked()
     {
-        if (PlayerPrefs.GetInt("Bus" + busprice + "Status") == 1 || busprice == 1)
+        if (PlayerPrefs.GetInt("Bus" + shownBus + "Status") == 1 || shownBus == 1)
         {
-            PlayerPrefs.SetInt("SelectedBus", busprice);
+            PlayerPrefs.SetInt("SelectedBus", shownBus);
             levelMenu.SetActive(true);
         }
     }
