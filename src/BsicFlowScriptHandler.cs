@@ -15,13 +15,13 @@ public class BsicFlowScriptHandler : MonoBehaviour
     int SoundCounter;
     bool statusgame;
     int counter;
-    Image Steeroption;
-    Image MetricsOPtion;
-    Image QualityOPtions;
+    Image SteerOption;
+    Image MetricsOption;
+    Image QualityOptions;
     Image SoundOptions;
     GameObject settingMenu;
     GameObject modes;
-    GameObject mainmneuBg;
+    GameObject mainMenuBg;
     int status;
     int userCash;
     public GameObject buyButton;
@@ -39,9 +39,9 @@ public class BsicFlowScriptHandler : MonoBehaviour
     private void Awake()
     {
         settingMenu = GameObject.Find("Settingmeu");
-        Steeroption = GameObject.Find("Steer").GetComponent<Image>();
-        MetricsOPtion = GameObject.Find("metric").GetComponent<Image>();
-        QualityOPtions = GameObject.Find("quality").GetComponent<Image>();
+        SteerOption = GameObject.Find("Steer").GetComponent<Image>();
+        MetricsOption = GameObject.Find("metric").GetComponent<Image>();
+        QualityOptions = GameObject.Find("quality").GetComponent<Image>();
         SoundOptions = GameObject.Find("Sound").GetComponent<Image>();
     }
 
@@ -89,17 +89,17 @@ public class BsicFlowScriptHandler : MonoBehaviour
         if (SteerCounter == 1)
         {
             PlayerPrefs.SetInt("Controllers", 2);
-            Steeroption.sprite = Resources.Load<Sprite>("steeringOption");
+            SteerOption.sprite = Resources.Load<Sprite>("steeringOption");
         }
         if (SteerCounter == 2)
         {
             PlayerPrefs.SetInt("Controllers", 0);
-            Steeroption.sprite = Resources.Load<Sprite>("tiltOption");
+            SteerOption.sprite = Resources.Load<Sprite>("tiltOption");
         }
         if(SteerCounter ==3)
         {
             PlayerPrefs.SetInt("Controllers", 1);
-            Steeroption.sprite = Resources.Load<Sprite>("buttonoption");
+            SteerOption.sprite = Resources.Load<Sprite>("buttonoption");
         }
         // The counter is moved only after the writes. The ifs above are not chained, so moving it
         // earlier would change which option gets saved.
@@ -120,17 +120,17 @@ public class BsicFlowScriptHandler : MonoBehaviour
         if (SteerCounter == 1)
         {
             PlayerPrefs.SetInt("Controllers", 0);
-            Steeroption.sprite = Resources.Load<Sprite>("tiltOption");
+            SteerOption.sprite = Resources.Load<Sprite>("tiltOption");
         }
         else if (SteerCounter == 2)
         {
             PlayerPrefs.SetInt("Controllers", 2);
-            Steeroption.sprite = Resources.Load<Sprite>("steeringOption");
+            SteerOption.sprite = Resources.Load<Sprite>("steeringOption");
         }
         else if (SteerCounter == 3)
         {
             PlayerPrefs.SetInt("Controllers", 1);
-            Steeroption.sprite = Resources.Load<Sprite>("buttonoption");
+            SteerOption.sprite = Resources.Load<Sprite>("buttonoption");
         }
 
         if (SteerCounter == 3)
@@ -150,12 +150,12 @@ public class BsicFlowScriptHandler : MonoBehaviour
         if (MetricsCounter == 1)
         {
             PlayerPrefs.SetInt("Metrics", 2);
-            MetricsOPtion.sprite = Resources.Load<Sprite>("mph");
+            MetricsOption.sprite = Resources.Load<Sprite>("mph");
         }
         if (MetricsCounter == 2)
         {
             PlayerPrefs.SetInt("Metrics", 1);
-            MetricsOPtion.sprite = Resources.Load<Sprite>("kph");
+            MetricsOption.sprite = Resources.Load<Sprite>("kph");
         }
         if (MetricsCounter == 1)
         {
@@ -171,12 +171,12 @@ public class BsicFlowScriptHandler : MonoBehaviour
         if (MetricsCounter == 1)
         {
             PlayerPrefs.SetInt("Metrics", 2);
-            MetricsOPtion.sprite = Resources.Load<Sprite>("mph");
+            MetricsOption.sprite = Resources.Load<Sprite>("mph");
         }
         else if (MetricsCounter == 2)
         {
             PlayerPrefs.SetInt("Metrics", 1);
-            MetricsOPtion.sprite = Resources.Load<Sprite>("kph");
+            MetricsOption.sprite = Resources.Load<Sprite>("kph");
         }
 
         if (MetricsCounter == 2)
@@ -197,19 +197,19 @@ public class BsicFlowScriptHandler : MonoBehaviour
         if (QualityCounter == 1)
         {
             PlayerPrefs.SetInt("Quality", 2);
-            QualityOPtions.sprite = Resources.Load<Sprite>("medium");
+            QualityOptions.sprite = Resources.Load<Sprite>("medium");
             QualitySettings.SetQualityLevel(2);
         }
         if (QualityCounter == 3)
         {
             PlayerPrefs.SetInt("Quality", 3);
-            QualityOPtions.sprite = Resources.Load<Sprite>("low");
+            QualityOptions.sprite = Resources.Load<Sprite>("low");
             QualitySettings.SetQualityLevel(1);
         }
         if (QualityCounter == 2)
         {
             PlayerPrefs.SetInt("Quality", 1);
-            QualityOPtions.sprite = Resources.Load<Sprite>("high");
+            QualityOptions.sprite = Resources.Load<Sprite>("high");
             QualitySettings.SetQualityLevel(3);
         }
         if (QualityCounter == 1)
@@ -229,20 +229,20 @@ public class BsicFlowScriptHandler : MonoBehaviour
         if (QualityCounter == 1)
         {
             PlayerPrefs.SetInt("Quality", 3);
-            QualityOPtions.sprite = Resources.Load<Sprite>("low");
+            QualityOptions.sprite = Resources.Load<Sprite>("low");
             QualitySettings.SetQualityLevel(1);
         }
         else if (QualityCounter == 2)
         {
 
             PlayerPrefs.SetInt("Quality", 2);
-            QualityOPtions.sprite = Resources.Load<Sprite>("medium");
+            QualityOptions.sprite = Resources.Load<Sprite>("medium");
             QualitySettings.SetQualityLevel(2);
         }
         else if (QualityCounter == 3)
         {
             PlayerPrefs.SetInt("Quality", 1);
-            QualityOPtions.sprite = Resources.Load<Sprite>("high");
+            QualityOptions.sprite = Resources.Load<Sprite>("high");
             QualitySettings.SetQualityLevel(3);
         }
 
@@ -346,45 +346,45 @@ public class BsicFlowScriptHandler : MonoBehaviour
     void enableControls()
     {
         {
-            if (PlayerPrefs.GetInt("Controllers", 2) == 1)//bTNs
+            if (PlayerPrefs.GetInt("Controllers", 2) == 1)//buttons
             {
-                Steeroption.sprite = Resources.Load<Sprite>("buttonoption");
+                SteerOption.sprite = Resources.Load<Sprite>("buttonoption");
                 
             }
-            else if (PlayerPrefs.GetInt("Controllers", 2) == 2)//steeer
+            else if (PlayerPrefs.GetInt("Controllers", 2) == 2)//steering
             {
-                Steeroption.sprite = Resources.Load<Sprite>("steeringOption");
+                SteerOption.sprite = Resources.Load<Sprite>("steeringOption");
             }
             else if (PlayerPrefs.GetInt("Controllers", 2) == 0)//tilt
             {
-                Steeroption.sprite = Resources.Load<Sprite>("tiltOption");
+                SteerOption.sprite = Resources.Load<Sprite>("tiltOption");
             }
         }
         {
             if (PlayerPrefs.GetInt("Metrics", 1) == 1)
             {
-                MetricsOPtion.sprite = Resources.Load<Sprite>("kph");
+                MetricsOption.sprite = Resources.Load<Sprite>("kph");
             }
 
             if (PlayerPrefs.GetInt("Metrics", 1) == 2)
             {
-                MetricsOPtion.sprite = Resources.Load<Sprite>("mph");
+                MetricsOption.sprite = Resources.Load<Sprite>("mph");
             }
         }
         {
             if (PlayerPrefs.GetInt("Quality", 1) == 1)
             {
-                QualityOPtions.sprite = Resources.Load<Sprite>("high");
+                QualityOptions.sprite = Resources.Load<Sprite>("high");
                 QualitySettings.SetQualityLevel(3);
             }
             if (PlayerPrefs.GetInt("Quality", 1) == 2)
             {
-                QualityOPtions.sprite = Resources.Load<Sprite>("medium");
+                QualityOptions.sprite = Resources.Load<Sprite>("medium");
                 QualitySettings.SetQualityLevel(2);
             }
             if (PlayerPrefs.GetInt("Quality", 1) == 3)
             {
-                QualityOPtions.sprite = Resources.Load<Sprite>("low");
+                QualityOptions.sprite = Resources.Load<Sprite>("low");
                 QualitySettings.SetQualityLevel(1);
             }
         }

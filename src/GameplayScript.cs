@@ -70,13 +70,13 @@ public class GameplayScript : MonoBehaviour {
             GameButtons[2].SetActive(false);
             print(PlayerPrefs.GetInt("Controllers"));
         }
-        if (PlayerPrefs.GetInt("Controllers", 2) == 2)//steeer
+        if (PlayerPrefs.GetInt("Controllers", 2) == 2)//steering
         {
             GameButtons[0].SetActive(false);
             GameButtons[1].SetActive(false);
             GameButtons[2].SetActive(true);
         }
-        if (PlayerPrefs.GetInt("Controllers", 2) == 1)//bTNs
+        if (PlayerPrefs.GetInt("Controllers", 2) == 1)//buttons
         {
             GameButtons[0].SetActive(true);
             GameButtons[1].SetActive(true);
